@@ -19,9 +19,11 @@ public class TimedDisappear : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The timer keeps counting while hidden, so a wall shown late may vanish on the next
-        // frame.
-        timer = timer + Time.deltaTime;
+        // Counts only while the wall is shown, so each showing lasts about 2 seconds.
+        if (wall.enabled == true)
+        {
+            timer = timer + Time.deltaTime;
+        }
 
         if(wall.enabled == true && timer > delay)
         {

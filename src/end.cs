@@ -36,8 +36,9 @@ public class end : MonoBehaviour
 
     void OnGUI()
     {
-
-
-        GUI.DrawTexture(mCam.pixelRect, img, ScaleMode.ScaleToFit, true);
+        if (isPhoto)
+        {
+            GUI.DrawTexture(mCam.pixelRect, img, ScaleMode.ScaleToFit, true);
+        }
     }
 }

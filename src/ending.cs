@@ -68,9 +68,7 @@ public class ending : MonoBehaviour
     {
         if (isFade)
         {
-            // Recomputed from zero each frame rather than accumulated, and fadeDir is -1, so after
-            // clamping the overlay alpha stays 0.
-            alpha = fadeDir * fadeSpeed * Time.deltaTime;
+            alpha += fadeDir * fadeSpeed * Time.deltaTime;
             alpha = Mathf.Clamp01(alpha);
             GUI.color = new Color(0, 0, 0, alpha);
             GUI.depth = drawDepth;
