@@ -144,14 +144,15 @@ public static class Engine
         invokes.Clear();
     }
 
-    private static List<MonoBehaviour> Scripts()
+    // The scripts of the frame's objects, each skipped once its object has left the scene.
+    private static IEnumerable<MonoBehaviour> Scripts()
     {
-        return objects.SelectMany(gameObject => gameObject.scripts).ToList();
+        return objects.ToList().SelectMany(gameObject => gameObject.scripts).Where(script => objects.Contains(script.gameObject));
     }
 
     private static void Send(string methodName)
     {
-        foreach (MonoBehaviour script in Scripts().Where(script => objects.Contains(script.gameObject)))
+        foreach (MonoBehaviour script in Scripts())
         {
             script.Message(methodName);
         }
