@@ -24,12 +24,10 @@ public class CameraManager : MonoBehaviour
     {
         if (other.gameObject.name == "Player")
         {
-            // Translate moves by this vector, so the current local coordinates are added to the
-            // position, not assigned.
             mainCam.transform.Translate(new Vector3(
-                    mainCam.transform.localPosition.x,
-                    mainCam.transform.localPosition.y + 100,
-                    mainCam.transform.localPosition.z
+                    0,
+                    100,
+                    0
                 ));
         }
     }

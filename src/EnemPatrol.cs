@@ -35,7 +35,7 @@ public class EnemPatrol : MonoBehaviour
     void Update()
     {
         // Only advances once within 0.5 of the current target.
-        if (!(agent.remainingDistance < 0.5f)) return;
+        if (agent.pathPending || !(agent.remainingDistance < 0.5f)) return;
 
         GotoNextPoint();
         // Resets speed on each waypoint reached, dropping any speed added elsewhere.

@@ -71,7 +71,7 @@ public class EnemyManager_old : MonoBehaviour
         }
         else
         {
-            if (agent.remainingDistance < 0.5f)
+            if (!agent.pathPending && agent.remainingDistance < 0.5f)
             {
                 GotoNextPoint();
                 agent.speed = initSpeed;
@@ -79,9 +79,9 @@ public class EnemyManager_old : MonoBehaviour
             else
             {
                 // Only the object named Enemy-Patrol is pushed back to its waypoint while walking.
-                if (enemy.name == "Enemy-Patrol")
+                if (enemy.name == "Enemy-Patrol" && points.Length > 0)
                 {
-                    agent.destination = points[destPoints].position;
+                    agent.destination = points[(destPoints + points.Length - 1) % points.Length].position;
                 }
             }
         }

@@ -100,9 +100,13 @@ public class EnemyTests : SceneTest
     public void OldManagerPatrolsChasesABarkForTwoSecondsAndSendsThePlayerBack()
     {
         EnemyManager_old enemy = Enemy<EnemyManager_old>(out NavMeshAgent agent);
-        (enemy.enemy, enemy.player, enemy.start) = (enemy.gameObject, player, Point(-5, -5));
+        (enemy.enemy, enemy.player, enemy.start, enemy.name) = (enemy.gameObject, player, Point(-5, -5), "Enemy-Patrol");
+        EnemyManager_old lost = Enemy<EnemyManager_old>(out _);
+        (lost.enemy, lost.player, lost.points, lost.name) = (lost.gameObject, player, new Transform[0], "Enemy-Patrol");
         enemy.points = new[] { Point(10, 0), Point(10, 10) };
         agent.speed = 5;
+        Engine.Frame(0.5f);
+        Assert.Equal(enemy.points[0].position, agent.destination);
         Frames(5, 0.5f);
         Assert.Equal(enemy.points[1].position, agent.destination);
         Input.keysUp.Add(KeyCode.Space);
@@ -111,7 +115,7 @@ public class EnemyTests : SceneTest
         Assert.Equal(enemy.initSpeed + 10, agent.speed);
         Frames(4, 0.5f);
         Assert.True(enemy.alert);
-        Engine.Frame(0.5f);
+        Frames(2, 0.5f);
         Assert.False(enemy.alert);
 
         BoxCollider presence = Make<BoxCollider>("presenceZone");

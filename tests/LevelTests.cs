@@ -82,7 +82,7 @@ public class LevelTests : SceneTest
         {
             checkpoint.gameObject.SendMessage("OnTriggerEnter", Make<BoxCollider>(name));
         }
-        Assert.Equal(new Vector3(2, 104, -20), checkpoint.mainCam.transform.position);
+        Assert.Equal(new Vector3(1, 102, -10), checkpoint.mainCam.transform.position);
         checkpoint.gameObject.SendMessage("OnTriggerExit", Make<BoxCollider>("Player"));
         Assert.False(box.isTrigger);
     }

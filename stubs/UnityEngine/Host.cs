@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine, so that the game's scripts run here; it is not the engine.
+// A plain stand-in for the Unity engine; it is not the engine.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -120,6 +120,8 @@ public static class Engine
         foreach (NavMeshAgent agent in objects.Select(gameObject => gameObject.GetComponent<NavMeshAgent>()).Where(agent => agent != null))
         {
             agent.transform.position = Vector3.MoveTowards(agent.transform.position, agent.destination, agent.speed * deltaTime);
+            agent.pathPending &= !agent.waited;
+            agent.waited = agent.pathPending;
         }
         foreach (var due in invokes.Where(invoke => invoke.time <= Time.time).ToList())
         {

@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine, so that the game's scripts run here; it is not the engine.
+// A plain stand-in for the Unity engine; it is not the engine.
 namespace UnityEngine.SceneManagement;
 
 /// <summary>
