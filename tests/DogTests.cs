@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 and 2: the dog walks, faces the way it goes and barks.
+/// The dog walks, faces the way it goes and barks.
 /// </summary>
 public class DogTests : SceneTest
 {

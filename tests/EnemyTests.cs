@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// Jobs 8 to 13: the enemies chase, listen, patrol and catch the dog; the door loads the next scene.
+/// The enemies chase, listen, patrol and catch the dog; the door loads the next scene.
 /// </summary>
 public class EnemyTests : SceneTest
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 3 to 7: what a bark reveals, and the level's zones.
+/// What a bark reveals, and the level's zones.
 /// </summary>
 public class LevelTests : SceneTest
 {

@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// Jobs 14 to 16: photos are picked up, the ending trigger plays and the final photo shows.
+/// Photos are picked up, the ending trigger plays and the final photo shows.
 /// </summary>
 public class PhotoTests : SceneTest
 {
