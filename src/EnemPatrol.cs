@@ -13,7 +13,7 @@ public class EnemPatrol : MonoBehaviour
     public GameObject enemy;
     private NavMeshAgent agent;
     public float initSpeed = 15.0f;
-    private int destPoints = 0;
+    private int destPoint = 0;
 
     void Start()
     {
@@ -28,8 +28,8 @@ public class EnemPatrol : MonoBehaviour
         // With no waypoints the agent keeps no destination, avoiding a modulo by zero.
         if (points.Length == 0) return;
 
-        agent.destination = points[destPoints].position;
-        destPoints = (destPoints + 1) % points.Length;
+        agent.destination = points[destPoint].position;
+        destPoint = (destPoint + 1) % points.Length;
     }
 
     void Update()

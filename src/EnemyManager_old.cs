@@ -11,7 +11,7 @@ public class EnemyManager_old : MonoBehaviour
     public GameObject enemy;
     public Transform[] points;
     private NavMeshAgent agent;
-    private int destPoints = 0;
+    private int destPoint = 0;
     public float initSpeed = 15.0f;
     public bool alert = false;
     private float delay = 2f;
@@ -33,8 +33,8 @@ public class EnemyManager_old : MonoBehaviour
     {
         if (points.Length == 0) return;
 
-        agent.destination = points[destPoints].position;
-        destPoints = (destPoints + 1) % points.Length;
+        agent.destination = points[destPoint].position;
+        destPoint = (destPoint + 1) % points.Length;
     }
 
     void LookAround()
@@ -81,7 +81,7 @@ public class EnemyManager_old : MonoBehaviour
                 // Only the object named Enemy-Patrol is pushed back to its waypoint while walking.
                 if (enemy.name == "Enemy-Patrol" && points.Length > 0)
                 {
-                    agent.destination = points[(destPoints + points.Length - 1) % points.Length].position;
+                    agent.destination = points[(destPoint + points.Length - 1) % points.Length].position;
                 }
             }
         }
