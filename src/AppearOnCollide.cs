@@ -1,12 +1,12 @@
 using UnityEngine;
 
+/// <summary>
+/// Only objects on layer 12 (renderer made visible) or layer 11 (light switched on) react to a
+/// bark particle; others are ignored.
+/// </summary>
 public class AppearOnCollide : MonoBehaviour
 {
 
-    /// <summary>
-    /// Only objects on layer 12 (renderer made visible) or layer 11 (light switched on) react to a
-    /// bark particle; others are ignored.
-    /// </summary>
     void OnParticleCollision(GameObject other)
     {
         if(other.layer == 12)
