@@ -49,7 +49,7 @@ public class ending : MonoBehaviour
     {
         if (isPlayerInside && Input.GetKeyUp("space"))
         {
-            // Uses at most zero, so extra decrements still count as all found.
+            // At most zero, so extra decrements still count as all found.
             if (ItemManager.count <= 0)
             {
                 ani.SetInteger("state", 2);
